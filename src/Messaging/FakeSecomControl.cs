@@ -162,6 +162,20 @@ namespace CALRIRIX.Messaging
         /// </summary>
         private bool disposedValue;
 
+        /// <summary>
+        /// Releases the client; the control is of no further use after it.
+        /// </summary>
+        protected virtual void Dispose(bool disposing)
+        {
+            if (!disposedValue)
+            {
+                if (disposing && _client != null)
+                    _client.Dispose();
+                _client = null;
+                disposedValue = true;
+            }
+        }
+
         #endregion
 
         /// <summary>

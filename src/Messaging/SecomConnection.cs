@@ -188,6 +188,18 @@ namespace CALRIRIX.Messaging
             Connect(name, key, url, 2061, 300);
         }
 
+        /// <summary>
+        /// Connect - attempt to connect to a given secom box on the given server port, with the
+        /// given timeout; the logon goes on in the background
+        /// </summary>
+        public void Connect(string name, string key, string url, int port, int timeout)
+        {
+            _url = url;
+            _port = port;
+            _timeout = timeout;
+            Connect();
+        }
+
         private void Connect()
         {
             ConnectRetry();
@@ -534,6 +546,21 @@ namespace CALRIRIX.Messaging
 
         #endregion
 
+        /// <summary>
+        /// Dispose - stops all messages, the UDP listener and the control
+        /// </summary>
+        public void Dispose()
+        {
+            StopAllMessages();
+            if (_udpChannel != null)
+            {
+                _udpChannel.Stop();
+                _udpChannel = null;
+            }
+            var control = _secomCtrl as IDisposable;
+            if (control != null)
+                control.Dispose();
+        }
 
         public void RemoveInterest(string interestGroup, string p_2)
         {
