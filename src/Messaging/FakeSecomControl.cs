@@ -12,6 +12,15 @@ namespace CALRIRIX.Messaging
         /// </summary>
         private IL2SecomClient _client;
 
+        public FakeSecomControl()
+        {
+            _client = new L2SecomClient();
+            _client.SecomMsgEvent += _client_SecomMsgEvent;
+            _client.SecomErrorEvent += _client_SecomErrorEvent;
+            _client.SecomDeliveredEvent += _client_SecomDeliveredEvent;
+            _client.SecomDataEvent += _client_SecomDataEvent;
+        }
+
         #region Implementation of ISecomControl events
 
         /// <summary>

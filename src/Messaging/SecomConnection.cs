@@ -197,6 +197,15 @@ namespace CALRIRIX.Messaging
             _url = url;
             _port = port;
             _timeout = timeout;
+            var control = new FakeSecomControl();
+            control.strUsername = name;
+            control.strKey = key;
+            _secomCtrl = control;
+            _secomMsg = control;
+            _secomMsg.SecomMsgEvent += SecomCtrlSecomMsgEvent;
+            _secomMsg.SecomErrorEvent += SecomCtrlSecomErrorEvent;
+            _secomMsg.SecomDataEvent += OnSecomCtrlSecomDataEvent;
+            _secomMsg.SecomDeliveredEvent += OnSecomCtrlSecomDeliveredEvent;
             Connect();
         }
 
