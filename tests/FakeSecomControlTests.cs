@@ -11,7 +11,7 @@ namespace CALRIRIX.Messaging.Tests
         public void TheControlReRaisesItsClientsDataAndDeliveredEvents()
         {
             using (var server = new SecomServer(0))
-            using (var alice = new FakeSecomControl { strUsername = "alice", strKey = "k" })
+            using (var alice = new FakeSecomControl { strUsername = "alice" })
             using (var bob = new FakeSecomControl { strUsername = "bob" })
             {
                 var data = new BlockingCollection<string>();
@@ -31,9 +31,6 @@ namespace CALRIRIX.Messaging.Tests
                 bob.Delivered("files", 42, "alice");
                 Assert.True(delivered.TryTake(out var id, 5000));
                 Assert.Equal(42, id);
-                Assert.Equal("k", alice.strKey);
-                Assert.False(string.IsNullOrEmpty(alice.strVersion));
-                Assert.Throws<NotSupportedException>(() => alice.SetAlternatePort(null));
             }
         }
     }

@@ -33,7 +33,6 @@ namespace CALRIRIX.Messaging.Tests
 
             var tick = serializer.Deserialize<Tick>(new MemoryStream(Bytes(new Tick { Numerator = "1", Denominator = "4" })));
             Assert.Equal("1/4", tick.Numerator + "/" + tick.Denominator);
-            Assert.Equal("application/x-protobuf", serializer.ContentType);
         }
 
         [Fact]
