@@ -20,7 +20,7 @@ namespace L2.GeneralFunctionLibrary.Fix
 
     public class FixMessage
     {
-        public const char Separator = '\x01';
+        private const char Separator = '\x01';
 
         private readonly List<KeyValuePair<FixTag, string>> _fields = new List<KeyValuePair<FixTag, string>>();
 
