@@ -131,6 +131,16 @@ namespace CALRIRIX.Messaging.Tests
             connection.SendMessage("b", "g2", "");
             Assert.Equal("g1:a", Next());
             Assert.Equal("g2:b", Next());
+
+            connection.AddInterest("g3", InterestGroupType.Default, (message, group, id, sender) => _received.Add("other:" + group), "box");
+            connection.SendMessage("c", "g3", "");
+            Assert.Equal("g3:c", Next());
+            Assert.Equal("other:g3", Next());
+
+            connection.RemoveInterest("g1", Handler);
+            connection.SendMessage("d", "g2", "");
+            Assert.Equal("g2:d", Next());
+            Assert.Equal("other:g2", Next());
         }
 
         [Fact]

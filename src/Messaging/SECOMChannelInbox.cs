@@ -31,6 +31,17 @@ namespace CALRIRIX.Messaging
                 _parties += callback;
         }
 
+        /// <summary>
+        /// Adds the party unless the inbox has it already, as when one party puts several groups
+        /// into a shared inbox.
+        /// </summary>
+        public void AddInterestedPartyOnce(DataMessageDelegate callback)
+        {
+            lock (_partiesPadlock)
+                if (_parties == null || Array.IndexOf(_parties.GetInvocationList(), callback) < 0)
+                    _parties += callback;
+        }
+
         public void RemoveInterestedParty(DataMessageDelegate callback)
         {
             lock (_partiesPadlock)

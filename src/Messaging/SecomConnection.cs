@@ -333,6 +333,7 @@ namespace CALRIRIX.Messaging
                 _logger.Debug("SecomConnection::ReestablishInterests - RemoveAllInterests Exception Thrown\n{0} ", ex);
             }
 
+            lock (_interestCallbackTable)
             foreach (var interest  in _recoveryListOfInterests.Keys)
             {
                 try
@@ -404,6 +405,10 @@ namespace CALRIRIX.Messaging
                             newbox = new SECOMChannelInbox(boxName, callback);
                             _sharedBoxes.Add(boxName, newbox);
                         }
+                        else
+                        {
+                            newbox.AddInterestedPartyOnce(callback);
+                        }
                         _interestCallbackTable.Add(interestGroup, newbox);
                         _recoveryListOfInterests.Add(interestGroup, interestType);
                         _interestCounter++;
@@ -454,6 +459,7 @@ namespace CALRIRIX.Messaging
         }
 
         // can only remove an interest of a shard box when there's not going to be any more interested parties left
+        // a box that other groups share keeps the party for them and loses this group alone
         public void RemoveInterest(string interestGroup, DataMessageDelegate callback)
         {
             if (_stopMessages)
@@ -470,8 +476,10 @@ namespace CALRIRIX.Messaging
                 SECOMChannelInbox box;
                 if (_interestCallbackTable.TryGetValue(interestGroup, out box))
                 {
-                    box.RemoveInterestedParty(callback);
-                    if (!box.AnyInterestedParties)
+                    bool shared = _interestCallbackTable.Values.Count(b => b == box) > 1;
+                    if (!shared)
+                        box.RemoveInterestedParty(callback);
+                    if (shared || !box.AnyInterestedParties)
                     {
                         try
                         {
