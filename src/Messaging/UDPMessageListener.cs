@@ -41,10 +41,10 @@ namespace CALRIRIX.Messaging
                 RegistryKey HKCU = Registry.CurrentUser;
                 if (HKCU != null)
                 {
-                    RegistryKey IG = HKCU.OpenSubKey("IG");
+                    using (RegistryKey IG = HKCU.OpenSubKey("IG"))
                     if (IG != null)
                     {
-                        RegistryKey Messaging = IG.OpenSubKey("Messaging");
+                        using (RegistryKey Messaging = IG.OpenSubKey("Messaging"))
                         if (Messaging != null)
                         {
                             string value = Messaging.GetValue("UDPListenerPort").ToString();

@@ -6,7 +6,7 @@ namespace CALRIRIX.Messaging.Exceptions
 	public sealed class MessagingNULLArgumentException : ArgumentNullException
 	{
 		public MessagingNULLArgumentException(String message)
-			: base(message) 
+			: base(null, message) 
 		{
 		}
 	}
@@ -38,7 +38,7 @@ namespace CALRIRIX.Messaging.Exceptions
 	public sealed class MessagingArgumentOutOfRangeException : ArgumentOutOfRangeException
 	{
 		public MessagingArgumentOutOfRangeException(String message)
-			: base(message) 
+			: base(null, message) 
         {
 		}
 	}
