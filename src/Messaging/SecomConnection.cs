@@ -133,7 +133,7 @@ namespace CALRIRIX.Messaging
         }
 
         /// <summary>
-        /// m_secomCtrl_SecomErrorEvent - Method to catch any error return from
+        /// SecomCtrlSecomErrorEvent - Method to catch any error return from
         /// the other library, and throw the new error event containing the
         /// code
         /// </summary>
@@ -149,7 +149,7 @@ namespace CALRIRIX.Messaging
         }
 
         /// <summary>
-        /// m_secomCtrl_SecomDataEvent - Method to catch any data coming back,
+        /// OnSecomCtrlSecomDataEvent - Method to catch any data coming back,
         /// the data is only logged
         /// </summary>
         /// <param name="dataArray"></param>
@@ -162,7 +162,7 @@ namespace CALRIRIX.Messaging
         }
 
         /// <summary>
-        /// m_secomCtrl_SecomDeliveredEvent - Return event method, when we try
+        /// OnSecomCtrlSecomDeliveredEvent - Return event method, when we try
         /// to return a message to a secom box - we don't process these yet!
         /// </summary>
         private void OnSecomCtrlSecomDeliveredEvent(int dwMsgRefNum)
@@ -247,7 +247,7 @@ namespace CALRIRIX.Messaging
                     return;
 
                 // if we tried for a minute, go back without connecting....
-                if (((DateTime.Now.Ticks - ((DateTime) e.Argument).Ticks)/600000000) >= 1)
+                if (((DateTime.Now.Ticks - ((DateTime) e.Argument).Ticks)/TimeSpan.TicksPerMinute) >= 1)
                 {
                     //we have waited long enough and failed to connect
                     try
