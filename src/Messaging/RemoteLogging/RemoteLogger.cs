@@ -148,8 +148,7 @@ namespace CALRIRIX.Messaging.RemoteLogging
                 msg.Set(FixTag.MessageType, MessageType.Exception.ToString());
                 msg.Set(FixTag.ComponentName, component);
                 msg.Set(FixTag.MessageTitle, "Remote log message");
-                string messageToSend = message;
-                msg.Set(FixTag.MessageText, messageToSend);
+                msg.Set(FixTag.MessageText, message);
                 msg.Set(FixTag.Version, LocalConfigAccess.L2Version);
                 string strMsg = msg.ToString();
 
@@ -178,8 +177,7 @@ namespace CALRIRIX.Messaging.RemoteLogging
                 msg.Set(FixTag.MessageType, MessageType.Exception.ToString());
                 msg.Set(FixTag.ComponentName, component);
                 msg.Set(FixTag.MessageTitle, "Remote log message");
-                string messageToSend = message;
-                msg.Set(FixTag.MessageText, messageToSend);
+                msg.Set(FixTag.MessageText, message);
                 msg.Set(FixTag.Version, LocalConfigAccess.L2Version);
                 string strMsg = msg.ToString();
 
